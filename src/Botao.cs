@@ -76,14 +76,14 @@ public class Botao : MonoBehaviour
         // and past x = -180 picks Spanish (lingua 1). A drop between the two changes nothing.
         if (base.transform.position.x > 180f)
         {
-            Est.menu.RegistrarEvento(Eventos.English);
+            Est.menu.RegistrarEvento(Menu.Eventos.English);
             Est.lingua = 0;
             Interface.hideElement("telaInicial", 1f);
             Est.menu.TelaTema();
         }
         if (base.transform.position.x < -180f)
         {
-            Est.menu.RegistrarEvento(Eventos.Spanish);
+            Est.menu.RegistrarEvento(Menu.Eventos.Spanish);
             Est.lingua = 1;
             Interface.hideElement("telaInicial", 1f);
             Est.menu.TelaTema();
@@ -94,7 +94,7 @@ public class Botao : MonoBehaviour
         // A stored Facebook id longer than one character counts as logged in.
         if (PlayerPrefs.GetString("idFacebook", string.Empty).Length > 1)
         {
-            Est.menu.RegistrarEvento(Eventos.Ranking);
+            Est.menu.RegistrarEvento(Menu.Eventos.Ranking);
             Interface.hideElement("telaInicial", 1f);
             Est.menu.Ranking();
         }
@@ -105,7 +105,7 @@ public class Botao : MonoBehaviour
     }
     private void btConquistas()
     {
-        Est.menu.RegistrarEvento(Eventos.Conquistas);
+        Est.menu.RegistrarEvento(Menu.Eventos.Conquistas);
         Est.menu.ConquistasMenu();
     }
     private void btFace()
@@ -223,7 +223,7 @@ public class Botao : MonoBehaviour
         Est.menu.tentouPublicar = false;
         if (PlayerPrefs.GetString("idFacebook", string.Empty).Length > 1)
         {
-            Est.menu.RegistrarEvento(Eventos.Ranking);
+            Est.menu.RegistrarEvento(Menu.Eventos.Ranking);
             Interface.hideElement("telaFinal", 1f);
             Est.menu.Ranking();
         }

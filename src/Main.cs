@@ -36,7 +36,7 @@ public class Main : MonoBehaviour {
     {
         DialogManager.Instance.SetLabel("Ok", "Cancelar", "Sair");
         Est.main = this;
-        Est.menu.RegistrarEvento(Eventos.AbrirJogo);
+        Est.menu.RegistrarEvento(Menu.Eventos.AbrirJogo);
 
         tempoRestante = 100f;
         tempoDica = 30f;
@@ -333,7 +333,7 @@ public class Main : MonoBehaviour {
     /// </summary>
     public void Perdeu()
     {
-        Est.menu.RegistrarEvento(Eventos.GameOver);
+        Est.menu.RegistrarEvento(Menu.Eventos.GameOver);
         gameOver = true;
 
         tempoRestante = 0;
