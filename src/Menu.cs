@@ -130,7 +130,7 @@ public class Menu : MonoBehaviour {
 		Est.progress = (IDictionary)Json.Deserialize(add);
 		print(add);
 
-		GameObject.Find("btSomCNA").GetComponent<tk2dSprite>().SetSprite(Est.som?"BTN-som":"BTN-som-off");
+		GameObject.Find("btSomDORLEZO").GetComponent<tk2dSprite>().SetSprite(Est.som?"BTN-som":"BTN-som-off");
 
 		btPlay = GameObject.Find("btPlay").transform;
 
