@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Linq;
 using Xunit;
 using static Partida;
@@ -95,8 +96,13 @@ public class JogoTests
             Assert.Equal("(0, 0, 0)", Valor(s, "MainCamera/item" + slot + "/feito", "scale"));
             Assert.NotEqual(texto, Valor(s, "MainCamera/item" + slot, "text"));
 
-            s = p.Run("wait 1", "tap 930 320", "tap " + nome, "show erro");
-            Assert.Equal("erro", Valor(s, "erro", "clip"));
+            Assert.Equal("(450, 0, -20.5)", Valor(p.Run("tap 930 320", "show erro"), "erro", "pos"));
+            Hashtable facil = (Hashtable)((Hashtable)Est.itemD["praca"])["facil"];
+            var listados = p.Listados("praca", 0);
+            string fora = facil.Keys.Cast<string>().First(k => !listados.Contains(k) && k != nome);
+            s = p.Run("tap " + fora, "show erro", "show imagem/" + fora);
+            Assert.Equal(Valor(s, "imagem/" + fora, "pos").Replace("-1)", "-21.5)"), Valor(s, "erro", "pos"));
+            Assert.Null(Valor(s, "imagem/" + fora, "scale"));
             Assert.Equal(tempo, Pontos(s));
         }
     }
