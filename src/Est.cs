@@ -411,7 +411,7 @@ public class Est : MonoBehaviour {
                         {"playhouse",new string[] {"playhouse",   "casa de juegos"}},
                         {"spade",new string[] {"spade",     "pala"}},
                         {"pitchfork",new string[] {"pitch fork",     "tridente"}},
-                        {"trimmer",new string[] {"trimmer",     "cronómetro"}},
+                        {"trimmer",new string[] {"trimmer",     "cortasetos"}},
                         {"pot",new string[] {"pot", "maceta"}}
                     }
                 },
@@ -446,7 +446,7 @@ public class Est : MonoBehaviour {
                         {"hairbrush",new string[] {"hairbrush",       "cepillo de cabello"}},
                         {"curlingiron",new string[] {"curling iron",       "tenazas para el cabello"}},
                         {"eyelashcurler",new string[] {"eyelash curler",       "rizador de pestañas"}},
-                        {"nailpolish",new string[] {"nail polish",    "lima de uñas"}},
+                        {"nailpolish",new string[] {"nail polish",    "esmalte de uñas"}},
                         {"marbles",new string[] {"marbles",    "bolitas"}},
                         {"videogame",new string[] {"video game",   "videojuego"}},
                         {"barbecuegrill",new string[] {"barbecue grill",    "parrilla"}},

@@ -138,12 +138,12 @@ public class Main : MonoBehaviour {
             Est.pontos += Mathf.Floor(tempoRestante*1);
 
             // The slot is refilled after 1.5 s, so the found mark stays visible. Winning takes 17
-            // finds across refills.
+            // finds across refills, once, and not after the game is over.
             setTimeout(delegate {
                 updateItemAtPos(pos);
                 Est.inter.updateItens(currentItens);
                 print(numColetados);
-                if (numColetados >= 17) Venceu();
+                if (numColetados >= 17 && !gameOver) Venceu();
 
             }, 1.5f);
         }

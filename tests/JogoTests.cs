@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using static Partida;
 
@@ -164,7 +165,14 @@ public class JogoTests
             s = p.Run("click btReplayFim", "wait 1", "show MainCamera/tempo");
             Assert.Contains("scene=game_praca", Resumo(s));
             Assert.StartsWith("01:5", Valor(s, "MainCamera/tempo", "text"));
-            s = p.Run("wait 120", "click btMenuFim", "wait 0.5");
+            // The seventeenth find, 1.5 s before its win is counted, comes too late.
+            p.Vencer("praca", 0, 16);
+            nome = p.Listados("praca", 0)[0];
+            s = p.Run("show MainCamera/tempo");
+            s = p.Run("wait " + (Segundos(s) - 1) + ".7", "tap " + nome, "wait 4", "show gameOver");
+            Assert.Contains("scene=game_praca", Resumo(s));
+            Assert.Equal("showgameOver(shown)", Valor(s, "gameOver", "clip"));
+            s = p.Run("click btMenuFim", "wait 0.5");
             Assert.Contains("scene=menu screen=telaInicial", Resumo(s));
         }
     }
@@ -176,6 +184,7 @@ public class JogoTests
         {
             p.Run(Nivel(0, 0));
             string s = p.Vencer("praca", 0);
+            Assert.Single(Regex.Matches(s, "^praca facil 0", RegexOptions.Multiline));
             string pontos = Pontos(s).ToString();
             s = p.Run("show telaFinal", "show pontosFinal");
             Assert.Contains("scene=menu screen=telaFinal", Resumo(s));

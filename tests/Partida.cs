@@ -107,20 +107,22 @@ public class Partida : IDisposable
         return nomes;
     }
 
-    // Finds the seventeen items of the level and waits for the menu's final screen.
-    public string Vencer(string tema, int nivel)
+    // Finds that many items of the level, by default the seventeen that win, and waits 2 s more
+    // (for the menu's final screen): all that was printed.
+    public string Vencer(string tema, int nivel, int quantos = 17)
     {
-        for (int achados = 0, vezes = 0; achados < 17; vezes++)
+        StringBuilder saida = new StringBuilder();
+        for (int achados = 0, vezes = 0; achados < quantos; vezes++)
         {
             Assert.True(vezes < 6, "not won: " + tema + " " + nivel + ", " + achados + " found");
-            foreach (string nome in Listados(tema, nivel))
+            foreach (string nome in Listados(tema, nivel).Take(quantos - achados))
             {
-                Run("tap " + nome);
+                saida.Append(Run("tap " + nome));
                 achados++;
             }
-            Run("wait 1.6");
+            saida.Append(Run("wait 1.6"));
         }
-        return Run("wait 2");
+        return saida.Append(Run("wait 2")).ToString();
     }
 
     public void Dispose()
