@@ -165,7 +165,7 @@ public class JogoTests
             s = p.Run("click btReplayFim", "wait 1", "show MainCamera/tempo");
             Assert.Contains("scene=game_praca", Resumo(s));
             Assert.StartsWith("01:5", Valor(s, "MainCamera/tempo", "text"));
-            // The seventeenth find, 1.5 s before its win is counted, comes too late.
+            // A seventeenth find less than 1.5 s before the time runs out wins nothing.
             p.Vencer("praca", 0, 16);
             nome = p.Listados("praca", 0)[0];
             s = p.Run("show MainCamera/tempo");
