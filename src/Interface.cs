@@ -34,9 +34,9 @@ public class Interface : MonoBehaviour {
         itensMark = new tk2dSprite[6];
         for (int i = 0; i < 6; i++)
         {
-            Transform baz = GameObject.Find("item" + i).transform;
-            itensT[i] = baz.GetComponent<tk2dTextMesh>();
-            itensMark[i] = baz.Find("feito").GetComponent<tk2dSprite>();
+            Transform item = GameObject.Find("item" + i).transform;
+            itensT[i] = item.GetComponent<tk2dTextMesh>();
+            itensMark[i] = item.Find("feito").GetComponent<tk2dSprite>();
         }
     }
 	

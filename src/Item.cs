@@ -29,11 +29,11 @@ public class Item : MonoBehaviour {
 
         for (int i = 0; i < 3; i++)
         {
-            GameObject baz = GameObject.Find(name + "_" + i);
-            if (baz)
+            GameObject child = GameObject.Find(name + "_" + i);
+            if (child)
             {
-                childs.Add(baz.GetComponent<Item>());
-                baz.GetComponent<Item>().parent = this;
+                childs.Add(child.GetComponent<Item>());
+                child.GetComponent<Item>().parent = this;
             }
         }
     }
