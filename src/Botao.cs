@@ -21,25 +21,25 @@ public class Botao : MonoBehaviour
     }
     public void OnMouseDown()
     {
-        if (base.audio)
+        if (audio)
         {
-            base.audio.Play();
+            audio.Play();
         }
         // Only private instance methods are found. If no method matches the name, GetMethod
         // returns null and Invoke throws.
-        if (base.name.Split('_').Length == 1)
+        if (name.Split('_').Length == 1)
         {
-            MethodInfo method = base.GetType().GetMethod(base.name, BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInfo method = GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
             method.Invoke(this, null);
         }
         else
         {
-            string[] split = base.name.Split('_');
+            string[] split = name.Split('_');
             string methodName = split[0];
             // Only the first two segments are used, so "conq_3_x" still calls conq(3). A suffix
             // that is not an integer makes int.Parse throw.
             int n = int.Parse(split[1]);
-            MethodInfo method = base.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.NonPublic);
             method.Invoke(this, new object[] { n });
         }
     }
@@ -51,11 +51,11 @@ public class Botao : MonoBehaviour
     /// </summary>
     private void OnMouseUp()
     {
-        if (!this.up)
+        if (!up)
         {
             return;
         }
-        MethodInfo method = base.GetType().GetMethod(base.name + "_up", BindingFlags.Instance | BindingFlags.NonPublic);
+        MethodInfo method = GetType().GetMethod(name + "_up", BindingFlags.Instance | BindingFlags.NonPublic);
         method.Invoke(this, null);
     }
     private void btDica()
@@ -74,14 +74,14 @@ public class Botao : MonoBehaviour
     {
         // The play button is dragged sideways. Dropping it past x = 180 picks English (lingua 0)
         // and past x = -180 picks Spanish (lingua 1). A drop between the two changes nothing.
-        if (base.transform.position.x > 180f)
+        if (transform.position.x > 180f)
         {
             Est.menu.RegistrarEvento(Menu.Eventos.English);
             Est.lingua = 0;
             Interface.hideElement("telaInicial", 1f);
             Est.menu.TelaTema();
         }
-        if (base.transform.position.x < -180f)
+        if (transform.position.x < -180f)
         {
             Est.menu.RegistrarEvento(Menu.Eventos.Spanish);
             Est.lingua = 1;
@@ -175,14 +175,14 @@ public class Botao : MonoBehaviour
         if (Est.tema == string.Empty)
         {
             Interface.hideElement("telaTema", 1f);
-            this.setTimeout(delegate {
+            setTimeout(delegate {
                 Interface.showElement("telaInicial", 1f);
             }, 0.3f);
         }
         else
         {
             Interface.hideElement("telaTema", 1f);
-            this.setTimeout(delegate {
+            setTimeout(delegate {
                 Est.menu.TelaTema();
             }, 0.3f);
         }
@@ -200,7 +200,7 @@ public class Botao : MonoBehaviour
     {
         Est.menu.tentouPublicar = false;
         Interface.hideElement("telaFinal", 1f);
-        this.setTimeout(delegate {
+        setTimeout(delegate {
             Application.LoadLevel("game_" + Est.tema);
         }, 0.5f);
     }
@@ -248,7 +248,7 @@ public class Botao : MonoBehaviour
             return;
         }
         Interface.hideElement("telaRanking", 1f);
-        this.setTimeout(delegate {
+        setTimeout(delegate {
             Interface.showElement("telaInicial", 1f);
         }, 0.3f);
     }
@@ -263,7 +263,7 @@ public class Botao : MonoBehaviour
     private void btVoltarConquistas()
     {
         Interface.hideElement("telaConquistas", 1f);
-        this.setTimeout(delegate {
+        setTimeout(delegate {
             Interface.showElement("telaInicial", 1f);
         }, 0.3f);
     }
@@ -274,7 +274,7 @@ public class Botao : MonoBehaviour
     }
     private void btDorlezo()
     {
-        if (this.dorlezoOn)
+        if (dorlezoOn)
         {
             Interface.hideElement("circleDORLEZO", 1f);
         }
@@ -282,14 +282,14 @@ public class Botao : MonoBehaviour
         {
             Interface.showElement("circleDORLEZO", 1f);
         }
-        this.dorlezoOn = !this.dorlezoOn;
+        dorlezoOn = !dorlezoOn;
     }
     private void btSomDORLEZO()
     {
         Est.som = !Est.som;
         // This toggles the global listener volume, so it mutes every AudioSource at once.
-        AudioListener.volume = ((!Est.som) ? 0f : 1f);
-        base.GetComponent<tk2dSprite>().SetSprite((!Est.som) ? "BTN-som-off" : "BTN-som");
+        AudioListener.volume = Est.som ? 1f : 0f;
+        GetComponent<tk2dSprite>().SetSprite(Est.som ? "BTN-som" : "BTN-som-off");
     }
     private void btSairDORLEZO()
     {
@@ -301,12 +301,11 @@ public class Botao : MonoBehaviour
     /// </summary>
     public void setTimeout(Action a, float tempo)
     {
-        base.StartCoroutine(this.SETTIMEOUT(a, tempo));
+        StartCoroutine(SETTIMEOUT(a, tempo));
     }
     public IEnumerator SETTIMEOUT(Action a, float tempo)
     {
         yield return new WaitForSeconds(tempo);
         a();
-        yield break;
     }
 }
