@@ -112,7 +112,7 @@ public class Main : MonoBehaviour {
             if (PlayerPrefs.GetString("dinos").Length < 15) PlayerPrefs.SetString("dinos", "000000000000000");
 
             char[] dinos = PlayerPrefs.GetString("dinos").ToCharArray();
-            dinos[Est.temas.IndexOf(Est.tema)*3 + Est.niveis.IndexOf(Est.nivel)] = '1';
+            dinos[Est.temas.IndexOf(Est.tema)*Est.niveis.Count + Est.niveis.IndexOf(Est.nivel)] = '1';
 
             PlayerPrefs.SetString("dinos", new string(dinos));
 			TestaConquistasTipo("dino");

@@ -209,7 +209,7 @@ public class Menu : MonoBehaviour {
 			GameObject.Find("btMedio").transform.localPosition = new Vector3(0,-700,0);
 			GameObject.Find("btDificil").transform.localPosition = new Vector3(0,-700,0);
 
-			for(int i=0; i<5; i++) {
+			for(int i=0; i<Est.temas.Count; i++) {
 				GameObject.Find("tema"+i).transform.localPosition = new Vector3(-340+i*170,-600,-5);
 				
 				GameObject.Find("nomeTema"+i).GetComponent<tk2dTextMesh>().text = Est.lingua==0?Est.temasEng[i]:Est.temasEsp[i];
@@ -237,7 +237,7 @@ public class Menu : MonoBehaviour {
 				}
 			}
 			
-			for(int i=0; i<5; i++) {
+			for(int i=0; i<Est.temas.Count; i++) {
 				reposObj(GameObject.Find("tema"+i), new Vector2(-340+i*170,-40), 0.4f + 0.1f*i);
 			}
 		}, 0.3f);
@@ -247,7 +247,7 @@ public class Menu : MonoBehaviour {
 		// n is the theme slot 0 to 4. The chosen one moves to x -100 while the others drop
 		// offscreen.
 		Transform btTema = GameObject.Find("tema"+n).transform;
-		for(int i=0; i<5; i++) {
+		for(int i=0; i<Est.temas.Count; i++) {
 			if(i!=n){
 				reposObj(GameObject.Find("tema"+i), new Vector2(-340+i*170,-600), 0.1f * i);
 			}else{
@@ -531,7 +531,7 @@ public class Menu : MonoBehaviour {
 
 
 	public void RegistrarEvento(Eventos tipoEvento){
-		FlurryAgent.Instance.logEvent(_eventos[tipoEvento].ToString());
+		FlurryAgent.Instance.logEvent(_eventos[tipoEvento]);
 	}
 
 	void OnDestroy() {
